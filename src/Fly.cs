@@ -23,7 +23,7 @@ public class Fly : MonoBehaviour
     void Update()
     {
         changeKinematic();
-        if (Input.touchCount > 0 || Input.GetKeyDown(KeyCode.Mouse0))
+        if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetKeyDown(KeyCode.Mouse0))
         {
             pressedOnce = false;
             rb.velocity = Vector2.up * velocity;

@@ -10,6 +10,8 @@ namespace UnityEngine
     public class SerializeField : Attribute { }
     public enum KeyCode { Mouse0 }
     public enum RigidbodyType2D { Dynamic, Kinematic }
+    public enum TouchPhase { Began }
+    public struct Touch { public TouchPhase phase; }
 
     public struct Vector3(float x, float y)
     {
@@ -36,6 +38,7 @@ namespace UnityEngine
     {
         // No touch screen here; the host sets mouse for one frame.
         public static int touchCount;
+        public static Touch GetTouch(int index) => throw new IndexOutOfRangeException();
         public static bool mouse;
         public static bool GetKeyDown(KeyCode key) => mouse;
     }
