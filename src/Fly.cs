@@ -4,7 +4,7 @@ public class Fly : MonoBehaviour
 {
     private Rigidbody2D rb;
     [SerializeField] private float velocity = 1;
-    private bool pressedOnce = true;
+    private bool pressHandled = true;
     [SerializeField] private GameObject gameObj;
     private BarrelSpawner barrelSpawner;
 
@@ -17,7 +17,7 @@ public class Fly : MonoBehaviour
     }
 
     /// <summary>
-    /// A press sets pressedOnce false, and the next frame's changeKinematic switches the body to
+    /// A press sets pressHandled false, and the next frame's changeKinematic switches the body to
     /// Dynamic and starts barrels.
     /// </summary>
     void Update()
@@ -25,7 +25,7 @@ public class Fly : MonoBehaviour
         changeKinematic();
         if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetKeyDown(KeyCode.Mouse0))
         {
-            pressedOnce = false;
+            pressHandled = false;
             rb.velocity = Vector2.up * velocity;
             barrelSpawner.shouldSpawn = true;
         }
@@ -33,12 +33,12 @@ public class Fly : MonoBehaviour
 
     void changeKinematic()
     {
-        if (!pressedOnce)
+        if (!pressHandled)
         {
             BarrelMover.speed = 1;
             barrelSpawner.shouldSpawn = true;
             rb.bodyType = RigidbodyType2D.Dynamic;
-            pressedOnce = true;
+            pressHandled = true;
         }
     }
 
